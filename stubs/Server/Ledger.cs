@@ -14,7 +14,7 @@ namespace Server
 
         public static readonly User[] Users = { new(100, new long[] { 1, 2 }, true), new(101, new long[] { 1 }, false) };
 
-        public static readonly Customer[] Customers = { new(10, "星辰科技", 100000), new(11, "海天贸易", 50000), new(12, "远山电子", 20000) };
+        public static readonly Customer[] Customers = { new(10, "星辰科技", 100000), new(11, "海天贸易", 50000), new(12, "远山电子", 5000) };
 
         public static readonly Order[] Orders =
         {
