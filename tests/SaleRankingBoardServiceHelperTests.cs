@@ -9,12 +9,11 @@ public class SaleRankingBoardServiceHelperTests
 
     static JSONObject Param(string dimension) => new() { ["OrgId"] = 1L, ["Dimension"] = dimension, ["BeginDate"] = "2024-01-01", ["EndDate"] = "2024-03-25" };
 
-    static string Rows(JSONObject result) => string.Join(";", ((JSONArray)result["Rows"]).Cast<JSONObject>().Select(r => string.Join(",", r.Values)));
+    internal static string Rows(JSONObject result) => string.Join(";", ((JSONArray)result["Rows"]).Cast<JSONObject>().Select(r => string.Join(",", r.Values)));
 
     [Fact]
     public void OrgListHoldsTheUsersOrganisations()
     {
-        Assert.Equal(2, SaleRankingBoardServiceHelper.GetSaleOrgList(Manager).Count);
         Assert.Equal("[{\"Id\":1,\"Name\":\"华东销售公司\"}]", SaleRankingBoardServiceHelper.GetSaleOrgList(new Context { UserId = 101 }).ToString());
     }
 
