@@ -34,12 +34,12 @@ namespace Kingdee.K3.DI.ServiceHelper
         /// <summary>
         /// 获取组织
         /// </summary>
-        public static JSONArray GetOrg(Context ctx, long strUserID)
+        public static JSONArray GetOrg(Context ctx, long userId)
         {
             var serViceRFMData = ServiceFactory.GetService<IRFMDataService>(ctx);
             try
             {
-                return serViceRFMData.GetOrg(ctx, strUserID);
+                return serViceRFMData.GetOrg(ctx, userId);
             }
             finally
             {

@@ -10,7 +10,7 @@ namespace Kingdee.K3.DI.Contracts
     {
         JSONObject GetProfile(Context ctx);
 
-        JSONArray GetOrg(Context ctx, long strUserID);
+        JSONArray GetOrg(Context ctx, long userId);
 
         bool SaveProfile(Context ctx, JSONObject jsdata);
 

@@ -21,7 +21,7 @@ namespace Server
             return js;
         }
 
-        public JSONArray GetOrg(Context ctx, long strUserID) => Ledger.OrgsOf(strUserID);
+        public JSONArray GetOrg(Context ctx, long userId) => Ledger.OrgsOf(userId);
 
         public bool SaveProfile(Context ctx, JSONObject jsdata)
         {
