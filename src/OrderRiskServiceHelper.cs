@@ -1,6 +1,5 @@
 using Kingdee.BOS;
 using Kingdee.BOS.JSON;
-using Kingdee.BOS.Util;
 using Kingdee.K3.DI.Contracts;
 using Kingdee.K3.DI.Core;
 

@@ -1,8 +1,6 @@
 using Kingdee.BOS;
 using Kingdee.BOS.JSON;
-using Kingdee.BOS.Util;
 using Kingdee.K3.DI.Contracts;
-using Kingdee.K3.DI.Core;
 
 namespace Kingdee.K3.DI.ServiceHelper
 {
